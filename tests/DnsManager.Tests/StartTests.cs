@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using DnsManager.ViewModels;
 using Xunit;
@@ -23,6 +24,20 @@ namespace DnsManager.Tests
 
             var second = new MainViewModel();
             Assert.Equal(first.DnsCollection.Select(d => d.Id), second.DnsCollection.Select(d => d.Id));
+        }
+
+        [Theory]
+        [InlineData("{ not json")]
+        [InlineData("[]")]
+        public void ACorruptOrEmptyDataFileStartsWithThePresets(string content)
+        {
+            Directory.CreateDirectory(Path.Combine(AppData, "Meltania/DnsManager"));
+            File.WriteAllText(Path.Combine(AppData, "Meltania/DnsManager/DnsData.loah"), content);
+
+            var vm = new MainViewModel();
+
+            Assert.Equal(Core.Data.DefaultData().Select(d => d.Name), vm.DnsCollection.Select(d => d.Name));
+            Assert.Equal(vm.DnsCollection.Select(d => d.Id), DnsFile().Get().Select(d => d.Id));
         }
     }
 }
