@@ -53,6 +53,7 @@ namespace DnsManager
         private void ConfirmationTimer_Tick(object sender, EventArgs e)
         {
             confirmationTimer.Stop();
+            reserconfirm = false;
             ResetDnsButton.Content = "ریست کردن Dns ها";
             ResetStatus.Text = "لیست Dns ها به حالت اولیه باز میگردد.";
 

@@ -62,6 +62,10 @@ namespace DnsManager.ViewModels
             {
                 _isMinimized = value;
                 OnPropertyChanged("IsMinimized");
+                // Saved at once, keeping the stored StartupDns, so compact mode outlives a restart.
+                var setting = SettingLoah.Get();
+                setting.IsMinimize = value;
+                SettingLoah.Set(setting);
             }
         }
 

@@ -26,6 +26,22 @@ namespace DnsManager.Tests
             Assert.Equal(first.DnsCollection.Select(d => d.Id), second.DnsCollection.Select(d => d.Id));
         }
 
+        [Fact]
+        public void CompactModeIsSavedKeepingTheStartupDns()
+        {
+            var vm = new MainViewModel();
+            var startup = vm.DnsCollection[1].Id;
+            vm.StartupDns = startup;
+            vm.StartupDnsSelectionChangedCommand.Execute(null);
+
+            // As MinimizeButton_Click does.
+            vm.IsMinimized = true;
+
+            var next = new MainViewModel();
+            Assert.True(next.IsMinimized);
+            Assert.Equal(startup, next.StartupDns);
+        }
+
         [Theory]
         [InlineData("{ not json")]
         [InlineData("[]")]
