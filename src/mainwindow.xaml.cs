@@ -218,6 +218,7 @@ namespace DnsManager
 
         private void DisconnectButton_Click(object sender, RoutedEventArgs e)
         {
+            VM.DisconnectCommand.Execute(sender);
             DnsListView.SelectedItem = null;
         }
 

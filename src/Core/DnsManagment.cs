@@ -47,7 +47,10 @@ namespace DnsManager.Core
                         objMO.InvokeMethod("SetDNSServerSearchOrder", objdns, null);
                     }
                 }
+                objMO.Dispose();
             }
+            objMOC.Dispose();
+            objMC.Dispose();
         }
         public static void UnsetDNS()
         {
@@ -71,7 +74,10 @@ namespace DnsManager.Core
                         objMO.InvokeMethod("SetDNSServerSearchOrder", objdns, null);
                     }
                 }
+                objMO.Dispose();
             }
+            objMOC.Dispose();
+            objMC.Dispose();
         }
     }
 }

@@ -337,9 +337,19 @@ namespace DnsManager.ViewModels
             }, null);
             StartEditCommand = new RelayCommand(obj =>
             {
-                // AddOrEditDns now aliases CurrentDns, so the bound text boxes edit the list item
-                // directly before save.
-                AddOrEditDns = CurrentDns;
+                // AddOrEditDns is a copy of CurrentDns, so the bound text boxes change the list
+                // item only on save, and cancelling leaves it as it was.
+                AddOrEditDns = new Dns
+                {
+                    Id = CurrentDns.Id,
+                    Name = CurrentDns.Name,
+                    DnsOne = CurrentDns.DnsOne,
+                    DnsTwo = CurrentDns.DnsTwo,
+                    Icon = CurrentDns.Icon,
+                    Banner = CurrentDns.Banner,
+                    Description = CurrentDns.Description,
+                    Website = CurrentDns.Website
+                };
             }, null);
             AddAndEditSaveButtonCommand = new RelayCommand(obj =>
             {
@@ -354,7 +364,8 @@ namespace DnsManager.ViewModels
                     // The same index is valid here only because both collections stay in the same
                     // order.
                     DnsCollection[index] = AddOrEditDns;
-                    CurrentDns = AddOrEditDns;
+                    // Only the current entry is edited, so its new servers are applied at once.
+                    Connect(AddOrEditDns);
                 }
                 else
                 {

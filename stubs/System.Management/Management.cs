@@ -11,7 +11,7 @@ using System.Net.Sockets;
 
 namespace System.Management
 {
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private readonly string className;
 
@@ -26,9 +26,14 @@ namespace System.Management
                 throw new NotSupportedException(className + " is not known to this stand-in.");
             return new ManagementObjectCollection(NetworkInterface.GetAllNetworkInterfaces().Select(nic => new ManagementObject(nic)));
         }
+
+        // Nothing here holds a handle, so there is nothing to release.
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -41,9 +46,13 @@ namespace System.Management
         {
             return objects.GetEnumerator();
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementBaseObject
+    public class ManagementBaseObject : IDisposable
     {
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
@@ -51,6 +60,10 @@ namespace System.Management
         {
             get { return properties.TryGetValue(propertyName, out var value) ? value : null; }
             set { properties[propertyName] = value; }
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -46,11 +46,18 @@ namespace DnsManager.Tests
         }
 
         [Fact]
-        public void EditSavesTheCurrentEntryInPlace()
+        public void EditChangesTheCurrentEntryOnlyWhenSaved()
         {
             var vm = new MainViewModel();
             var preset = vm.DnsCollection[3];
+            var name = preset.Name;
             vm.ConnectCommand.Execute(preset);
+
+            vm.StartEditCommand.Execute(null);
+            vm.AddAndEditPanelCommand.Execute(null);
+            vm.AddOrEditDns.Name = "Cancelled";
+            vm.AddAndEditPanelCommand.Execute(null);
+            Assert.Equal(name, vm.DnsCollection[3].Name);
 
             vm.StartEditCommand.Execute(null);
             vm.AddAndEditPanelCommand.Execute(null);
