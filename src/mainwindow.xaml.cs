@@ -22,14 +22,14 @@ namespace DnsManager
         /// <summary>
         /// Two-click reset: true means the first click has armed it and the next click resets.
         /// </summary>
-        private bool reserconfirm;
+        private bool resetConfirm;
         private DispatcherTimer confirmationTimer;
 
         public ViewModels.MainViewModel VM { get; set; }
         public MainWindow()
         {
 
-            reserconfirm = false;
+            resetConfirm = false;
             VM = new ViewModels.MainViewModel();
 
             // DataContext is set before InitializeComponent so bindings resolve against VM from
@@ -53,7 +53,7 @@ namespace DnsManager
         private void ConfirmationTimer_Tick(object sender, EventArgs e)
         {
             confirmationTimer.Stop();
-            reserconfirm = false;
+            resetConfirm = false;
             ResetDnsButton.Content = "ریست کردن Dns ها";
             ResetStatus.Text = "لیست Dns ها به حالت اولیه باز میگردد.";
 
@@ -133,7 +133,7 @@ namespace DnsManager
             Resize(VM.IsMinimized);
         }
 
-        private async void Button_Click(object sender, RoutedEventArgs e)
+        private async void UpdateCheckButton_Click(object sender, RoutedEventArgs e)
         {
             using (HttpClient httpClient = new HttpClient())
             {
@@ -198,7 +198,7 @@ namespace DnsManager
         private void ResetDnsButton_Click(object sender, RoutedEventArgs e)
         {
             // Second click while armed performs the reset.
-            if (reserconfirm)
+            if (resetConfirm)
             {
                 VM.ResetDnsCommand.Execute(sender);
 
@@ -211,7 +211,7 @@ namespace DnsManager
                 ResetDnsButton.Content = "آیا مطمئنید؟";
             }
             // Toggled after both branches, so each click alternates between armed and disarmed.
-            reserconfirm = !reserconfirm;
+            resetConfirm = !resetConfirm;
         }
 
 
@@ -237,9 +237,9 @@ namespace DnsManager
             }
         }
 
-        private void TextBox1_TextChanged(object sender, TextChangedEventArgs e)
+        private void Dns1TextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (Regex.IsMatch(TextBox1.Text, @"^(([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])\.){3}([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])$"))
+            if (Regex.IsMatch(Dns1TextBox.Text, @"^(([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])\.){3}([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])$"))
             {
                 Dns1ValidationTextBox.Text = ""; ;
             }
@@ -248,9 +248,9 @@ namespace DnsManager
                 Dns1ValidationTextBox.Text = "آدرس Dns وارد شده نادرست است!";
             }
         }
-        private void TextBox2_TextChanged(object sender, TextChangedEventArgs e)
+        private void Dns2TextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (Regex.IsMatch(TextBox2.Text, @"^(([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])\.){3}([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])$"))
+            if (Regex.IsMatch(Dns2TextBox.Text, @"^(([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])\.){3}([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])$"))
             {
                 Dns2ValidationTextBox.Text = ""; ;
             }
