@@ -226,8 +226,7 @@ namespace DnsManager
         {
             if (DnsListView.SelectedItem != null)
             {
-                DeleteDnsDialog _deleteDnsDialog = new DeleteDnsDialog();
-                var result = await _deleteDnsDialog.ShowAsync();
+                var result = await new DeleteDnsDialog().ShowAsync();
                 if (result == ContentDialogResult.Primary)
                 {
                     // The command deletes VM.CurrentDns, not the sender. Selecting an item makes
@@ -241,7 +240,7 @@ namespace DnsManager
         {
             if (Regex.IsMatch(Dns1TextBox.Text, @"^(([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])\.){3}([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])$"))
             {
-                Dns1ValidationTextBox.Text = ""; ;
+                Dns1ValidationTextBox.Text = "";
             }
             else
             {
@@ -252,7 +251,7 @@ namespace DnsManager
         {
             if (Regex.IsMatch(Dns2TextBox.Text, @"^(([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])\.){3}([0-9]|[1-9][0-9]|1[0-9]{2}|2[0-4][0-9]|25[0-5])$"))
             {
-                Dns2ValidationTextBox.Text = ""; ;
+                Dns2ValidationTextBox.Text = "";
             }
             else
             {

@@ -17,7 +17,7 @@ namespace DnsManager.Core
             // Each entry has a display name, icon, banner, description, website and two IPv4
             // server addresses. Description text is shown to the user as written and is not
             // parsed.
-            var DefaultDnsList = new List<Dns>() {
+            return new List<Dns>() {
              new Dns()
                 {
                     // Ids come from Guid.NewGuid, so two calls give the same presets different
@@ -133,8 +133,6 @@ namespace DnsManager.Core
                     Banner = new Uri("Images/Banners/8.png", UriKind.Relative)
                 }
             };
-
-            return DefaultDnsList;
         }
         /// <summary>
         /// Placeholder shown when no preset is applied. A new instance is returned on each call.
@@ -144,7 +142,7 @@ namespace DnsManager.Core
             // Only the banner, name, description and website are set. Icon is explicitly null, so
             // views bound to it must cope with a missing image. DnsOne and DnsTwo stay null, so
             // this object carries no servers to apply.
-            var temp = new Dns()
+            return new Dns()
             {
                 Banner = new Uri("/Images/Banners/DnsManager.png", UriKind.Relative),
                 Name = "Disconnected",
@@ -152,7 +150,6 @@ namespace DnsManager.Core
                 Description = "DnsManager یکی از اپلیکیشن های رایگان گروه نمونه است که به شما کمک می کند به راحتی Dns تان را تغییر دهید و برای هدف خود از آنها استفاده کنید. برای اعمال تغییر Dns در برنامه ها ممکن است یک بار ری استارت کردن برنامه ها لازم باشد. برای کسب اطلاعات بیشتر میتوانید به وبسایت گروه نمونه مراجعه کنید.",
                 Website = "https://vendor.example"
             };
-            return temp;
         }
     }
 }

@@ -13,13 +13,11 @@ namespace DnsManager.Core
         /// </summary>
         public static NetworkInterface GetActiveEthernetOrWifiNetworkInterface()
         {
-            var Nic = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(
+            return NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(
             a => a.OperationalStatus == OperationalStatus.Up &&
             (a.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 ||
             a.NetworkInterfaceType == NetworkInterfaceType.Ethernet) &&
             a.GetIPProperties().GatewayAddresses.Any(g => g.Address.AddressFamily.ToString() == "InterNetwork"));
-
-            return Nic;
         }
         public static void SetDNS(string DnsString1,string DnsString2)
         {

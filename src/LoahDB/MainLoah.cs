@@ -45,13 +45,9 @@ namespace LoahDB
         /// <returns>Returns the File's content as type <T></returns>
         public T Get()
         {
-            T file = default;
-
             // Reads and deserializes the whole file on every call. Malformed JSON makes this
             // throw, so callers that must survive a corrupt file wrap the call.
-            file = JsonConvert.DeserializeObject<T>(File.ReadAllText(FilePath));
-
-            return file;
+            return JsonConvert.DeserializeObject<T>(File.ReadAllText(FilePath));
         }
         /// <summary>
         /// Set an existing value to a .loah file

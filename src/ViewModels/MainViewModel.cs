@@ -388,7 +388,7 @@ namespace DnsManager.ViewModels
                     DnsOne = "",
                     DnsTwo = ""
 
-                }; ;
+                };
                 BackToDnsPanel();
             }, null);
 
